@@ -233,7 +233,6 @@ public class SceneEleven : BaseMenu
     /// </summary>
     public void NextScene()
     {
-        p6.SetActive(false);
         if (PlayerPrefs.GetInt("RateUs") == 0)
         {
             Invoke("RateUsMessageFunction", 4f);
