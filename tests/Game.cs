@@ -43,6 +43,14 @@ public sealed class Game : IDisposable
         return output.ToString().Substring(start);
     }
 
+    /// <summary>The commands, split at ';', once for each name in place of {0}.</summary>
+    public static string[] Each(string commands, params string[] names)
+    {
+        var all = new System.Collections.Generic.List<string>();
+        foreach (string name in names) all.AddRange(string.Format(commands, name).Split(';'));
+        return all.ToArray();
+    }
+
     public string Output { get { return output.ToString(); } }
     public GameObject this[string path] { get { return Host.Find(path); } }
     public bool Shows(string path) { return this[path].activeInHierarchy; }

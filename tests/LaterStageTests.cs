@@ -5,13 +5,6 @@ using Xunit;
 /// <summary>Stages six to eleven (J9–J14).</summary>
 public class LaterStageTests
 {
-    static readonly string[] Clothes = { "Shirt", "Pants", "Dress", "Skirt", "Blouse", "Jeans", "Apron", "Napkin" };
-
-    static string[] Iron(string cloth)
-    {
-        return new[] { "drag UnpressedClothes/" + cloth + " IroningBoard", "drop", "drag Iron IroningBoard/" + cloth, "wait 1", "drop", "wait 1" };
-    }
-
     [Fact]
     public void StageSixIronsEightClothes()
     {
@@ -29,9 +22,7 @@ public class LaterStageTests
         Assert.Contains("sound: SuccessSound", game.Play("wait 1"));
         Assert.False(game.Shows("IroningBoard/Shirt"));
         Assert.Equal(0, game["BarCursor"].transform.localPosition.x);
-        var commands = new List<string>();
-        foreach (string cloth in Clothes) if (cloth != "Shirt") commands.AddRange(Iron(cloth));
-        game.Play(commands.ToArray());
+        game.Play(Game.Each("drag UnpressedClothes/{0} IroningBoard;drop;drag Iron IroningBoard/{0};wait 1;drop;wait 1", "Pants", "Dress", "Skirt", "Blouse", "Jeans", "Apron", "Napkin"));
         Assert.False(game.Shows("SprayAnimation"));
         Assert.True(game.Shows("NextStageButton"));
         Assert.Contains("menu: SceneSevenDialog", game.Play("tap NextStageButton"));
@@ -68,9 +59,7 @@ public class LaterStageTests
     public void StageEightFillsSixOutlines()
     {
         using var game = new Game("SceneEight");
-        var commands = new List<string>();
-        foreach (string item in new[] { "Shirt", "Pants", "Dress", "Socks", "Cap", "Scarf" }) commands.AddRange(new[] { "drag ObjectsOnTable/" + item + " BasketClothes/" + item, "drop" });
-        game.Play(commands.ToArray());
+        game.Play(Game.Each("drag ObjectsOnTable/{0} BasketClothes/{0};drop", "Shirt", "Pants", "Dress", "Socks", "Cap", "Scarf"));
         Assert.Equal(255, game["BasketClothes/Cap"].GetComponent<Image>().color.a);
         Assert.Contains("menu: SceneNineDialog", game.Play("tap NextStageButton"));
         Assert.Equal(6, game.Manager.TotalObjectsInSceneEight);
@@ -82,9 +71,7 @@ public class LaterStageTests
         using var game = new Game("SceneNine", "Doll=1");
         Assert.Equal(255, game["Doll"].GetComponent<Image>().color.a);
         Assert.True(game["Drum"].GetComponent<Image>().color.a < 1);
-        var commands = new List<string>();
-        foreach (string toy in new[] { "Teddy", "Ball", "Duck", "Train", "Kite" }) commands.AddRange(new[] { "drag BasketToys/" + toy + " ToySlots/" + toy, "drop" });
-        game.Play(commands.ToArray());
+        game.Play(Game.Each("drag BasketToys/{0} ToySlots/{0};drop", "Teddy", "Ball", "Duck", "Train", "Kite"));
         game.Play("tap NextStageButton", "wait 1");
         Assert.True(game.Shows("Boat") && !game.Shows("Car") && !game.Shows("NextStageButton"));
         game.Play("wait 5");

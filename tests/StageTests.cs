@@ -4,27 +4,16 @@ using Xunit;
 /// <summary>Stages one, three, four and five (J5–J8), and each stage's 4:3 layout.</summary>
 public class StageTests
 {
-    static string[] DragEach(string format, params string[] names)
-    {
-        var commands = new List<string>();
-        foreach (string name in names)
-        {
-            commands.Add("drag " + string.Format(format, name));
-            commands.Add("drop");
-        }
-        return commands.ToArray();
-    }
-
     [Fact]
     public void StageOneSortsSixteenItemsIntoTheirBaskets()
     {
         using var game = new Game("SceneOne");
         Assert.True(game.Shows("StarObjectiveMessage"));
-        game.Play(DragEach("{0} PurpleBasketFront", "Monkey", "Ball", "Teddy", "Blocks", "Train", "Kite", "Duck", "Yoyo"));
+        game.Play(Game.Each("drag {0} PurpleBasketFront;drop", "Monkey", "Ball", "Teddy", "Blocks", "Train", "Kite", "Duck", "Yoyo"));
         Assert.True(game.Shows("PurpleBasketToys/Yoyo") && !game.Shows("ToysInRoom/Yoyo"));
-        game.Play(DragEach("{0} YellowBasketFront", "WhitePants", "PinkShirt", "BlueJeans", "RedDress", "Socks", "Hat", "Scarf"));
+        game.Play(Game.Each("drag {0} YellowBasketFront;drop", "WhitePants", "PinkShirt", "BlueJeans", "RedDress", "Socks", "Hat", "Scarf"));
         Assert.False(game.Shows("NextStageButton"));
-        game.Play(DragEach("{0} YellowBasketFront", "Sweater"));
+        game.Play(Game.Each("drag {0} YellowBasketFront;drop", "Sweater"));
         Assert.True(game.Shows("NextStageButton"));
         Assert.Contains("menu: SceneTwoDialog", game.Play("tap NextStageButton"));
         Assert.Equal(16, game.Manager.TotalObjectsInSceneOne);
@@ -43,7 +32,7 @@ public class StageTests
     static string[] Wash()
     {
         var commands = new List<string> { "tap DoorClosedSprite" };
-        for (int i = 1; i <= 11; i++) commands.AddRange(new[] { "drag Cloth" + i + " InnerSection", "drop" });
+        commands.AddRange(Game.Each("drag Cloth{0} InnerSection;drop", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11"));
         commands.AddRange(new[] { "tap DoorOpenSprite", "tap TrayClosedSprite", "drag Bottle TrayOpenSprite", "drop", "wait 2.5" });
         return commands.ToArray();
     }
@@ -101,17 +90,17 @@ public class StageTests
     {
         using var game = new Game("SceneFour");
         string[] wet = { "Shirt", "Pants", "Dress", "Socks", "Towel", "Skirt", "Sweater" };
-        game.Play(DragEach("LaundryClothes/{0} SilhouetteOfClothes/{0}", wet));
+        game.Play(Game.Each("drag LaundryClothes/{0} SilhouetteOfClothes/{0};drop", wet));
         Assert.Equal(0, game.Manager.TotalObjectsInSceneFour);
         Assert.True(game.Shows("AfterDryingClothes") && !game.Shows("SilhouetteOfClothes"));
         string[] dried = { "Shirt", "Pants", "Dress", "Socks", "Towel", "Skirt", "Sweater", "Cap", "Scarf", "Gloves", "Vest" };
-        game.Play(DragEach("AfterDryingClothes/{0} LaundryBasket", dried));
+        game.Play(Game.Each("drag AfterDryingClothes/{0} LaundryBasket;drop", dried));
         Assert.Equal(0, game.Manager.TotalObjectsInSceneFour);
         Assert.Contains("sound: SwooshAir", game.Play("wait 2"));
         Assert.True(game.Shows("WaterDrops"));
         game.Play("wait 20");
         Assert.True(game.Shows("StartObjectiveMessage1") && !game.Shows("WaterDrops"));
-        game.Play(DragEach("AfterDryingClothes/{0} LaundryBasket", dried));
+        game.Play(Game.Each("drag AfterDryingClothes/{0} LaundryBasket;drop", dried));
         Assert.True(game.Shows("DriedClothesInLaundry/Vest") && game.Shows("NextStageArrow"));
         Assert.Contains("menu: SceneFiveDialog", game.Play("tap NextStageArrow"));
         Assert.Equal(7, game.Manager.TotalObjectsInSceneFour);
@@ -123,14 +112,14 @@ public class StageTests
         using var game = new Game("SceneFive");
         game.Play("tap UpArrow", "drag ClothesOnTable1/Pants BarClothes2/Pants", "drop");
         Assert.True(game.Shows("BarClothes1") && game.Shows("ClothesOnTable1/Pants"));
-        game.Play(DragEach("ClothesOnTable1/{0} BarClothes1/{0}", "Shirt", "Dress"));
+        game.Play(Game.Each("drag ClothesOnTable1/{0} BarClothes1/{0};drop", "Shirt", "Dress"));
         Assert.True(game.Shows("BarClothes1/Shirta") && game.Shows("ClothesOnTable1/Shirta") && !game.Shows("ClothesOnTable1/Shirt"));
         game.Play("tap DownArrow");
-        game.Play(DragEach("ClothesOnTable1/{0} BarClothes2/{0}", "Pants", "Socks"));
+        game.Play(Game.Each("drag ClothesOnTable1/{0} BarClothes2/{0};drop", "Pants", "Socks"));
         game.Play("tap TableArrowNext");
-        game.Play(DragEach("ClothesOnTable2/{0} BarClothes2/{0}", "Jacket", "Scarf"));
+        game.Play(Game.Each("drag ClothesOnTable2/{0} BarClothes2/{0};drop", "Jacket", "Scarf"));
         game.Play("tap UpArrow", "tap TableArrowPrevious", "tap TableArrowNext");
-        game.Play(DragEach("ClothesOnTable2/{0} BarClothes1/{0}", "Skirt", "Cap"));
+        game.Play(Game.Each("drag ClothesOnTable2/{0} BarClothes1/{0};drop", "Skirt", "Cap"));
         Assert.True(game.Shows("NextStageButton"));
         Assert.Contains("menu: LoadingScreenThree", game.Play("tap NextStageButton"));
         Assert.Equal(8, game.Manager.TotalObjectsInSceneFive);
