@@ -80,8 +80,9 @@ public static class Scene
                 {
                     if (field.GetValue(script) != null) continue;
                     if (field.FieldType == typeof(Camera)) field.SetValue(script, camera);
+                    if (field.FieldType != typeof(GameObject)) continue;
                     Transform named = Search(menu.transform, field.Name);
-                    if (field.FieldType == typeof(GameObject) && named != null) field.SetValue(script, named.gameObject);
+                    if (named != null) field.SetValue(script, named.gameObject);
                 }
             }
         }
