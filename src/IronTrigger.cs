@@ -52,15 +52,15 @@ public class IronTrigger : MonoBehaviour
 
         if (other.gameObject.name == "SprayBottle")
         {
-            Singleton<SoundManager>.Instance.PlayOneShots(Singleton<SoundManager>.Instance.Spray);
             SprayBottle.GetComponent<TweenRotation>().PlayForward();
             // Turning it off and on again restarts the spray animation on every frame of contact.
             SprayAnimation.SetActive(false);
             SprayAnimation.SetActive(true);
-            // The guard lets only one deactivation be pending at a time, even though this runs
-            // every frame of contact.
+            // The guard lets only one spray sound and deactivation be pending at a time, even though
+            // this runs every frame of contact.
             if (InvokeCheck)
             {
+                Singleton<SoundManager>.Instance.PlayOneShots(Singleton<SoundManager>.Instance.Spray);
                 InvokeCheck = false;
                 Invoke("SprayBottleDeactivate", 4);
             }
@@ -86,6 +86,8 @@ public class IronTrigger : MonoBehaviour
             if(BarCursor.transform.localPosition.x >= 12.1f && BarCursor.transform.localPosition.x <= 98 && IsBurntCheck == false)
             {
                 this.transform.Find(this.name).gameObject.SetActive(false);
+                // Stops another exit from scoring this clothe again during the one-second wait.
+                IsBurntCheck = true;
                 //Success
                 Debug.Log("Nicely done! On to the Next Clothe");
                 Invoke("RemoveTheDoneClothe", 1);
@@ -113,8 +115,8 @@ public class IronTrigger : MonoBehaviour
 
 
     /// <summary>
-    /// Runs 4 s after the first spray. It hides the animation and allows another deactivation to be
-    /// scheduled.
+    /// Runs 4 s after the first spray. It hides the animation and allows another spray sound and
+    /// deactivation to be scheduled.
     /// </summary>
     void SprayBottleDeactivate()
     {

@@ -26,7 +26,7 @@ public class SceneFive : BaseMenu
 		// 16:9 gives 1.777, formatted "1.78". "F2" always yields at least four characters, so
 		// Substring(0, 4) cannot run short.
 		float width = cam.aspect;
-		string widthString = width.ToString("F2");
+		string widthString = width.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
 		string rationWanted = widthString.Substring(0, 4);
 		switch (rationWanted)
 		{

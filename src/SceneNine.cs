@@ -28,7 +28,7 @@ public class SceneNine : BaseMenu
 	void Start()
 	{
 		float width = cam.aspect;
-		string widthString = width.ToString("F2");
+		string widthString = width.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
 		string rationWanted = widthString.Substring(0, 4);
 		switch (rationWanted)
 		{

@@ -30,7 +30,7 @@ public class SceneOne : BaseMenu
 	void Start()
 	{
 		float width = cam.aspect;
-		string widthString = width.ToString("F2");
+		string widthString = width.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
 		AspectRatio = widthString.Substring(0, 4);
 		switch (AspectRatio)
 		{

@@ -35,6 +35,8 @@ public class SceneTenDroppable : MonoBehaviour {
                     } else {
                         Singleton<SoundManager>.Instance.PlayOneShots(Singleton<SoundManager>.Instance.ErrorSound);
                         InvokeCheck = true;
+                        // Holds every tile until Peek, so no third tile is compared with this pair.
+                        Singleton<GameManager>.Instance.CheckTwice = true;
                         TileBacks.transform.Find(Singleton<GameManager>.Instance.PreviousItem.gameObject.name).gameObject.SetActive(false);
                         TileBacks.transform.Find(this.name).gameObject.SetActive(false);
                         // Both faces stay visible for 0.3 s before Peek covers them again.
@@ -52,6 +54,7 @@ public class SceneTenDroppable : MonoBehaviour {
         TileBacks.transform.Find(Singleton<GameManager>.Instance.PreviousItem.gameObject.name).gameObject.SetActive(true);
         //Reset the Globals
         Singleton<GameManager>.Instance.CheckOnce = false;
+        Singleton<GameManager>.Instance.CheckTwice = false;
         InvokeCheck = false;
     }
 }

@@ -10,8 +10,8 @@ public class LaterStageTests
     {
         using var game = new Game("SceneSix");
         Assert.Contains("ad: interstitial 2", game.Output);
-        game.Play("drag UnpressedClothes/Shirt IroningBoard", "drop", "drag SprayBottle IroningBoard/Shirt");
-        Assert.Contains("sound: Spray", game.Play("wait 0.1"));
+        game.Play("drag UnpressedClothes/Shirt IroningBoard", "drop");
+        Assert.Contains("sound: Spray", game.Play("drag SprayBottle IroningBoard/Shirt", "wait 0.1"));
         Assert.True(game.Shows("SprayAnimation"));
         game.Play("drop", "drag Pants IroningBoard", "drop");
         Assert.True(game.Shows("UnpressedClothes/Pants") && !game.Shows("IroningBoard/Pants"));
@@ -19,7 +19,10 @@ public class LaterStageTests
         Assert.True(game.Shows("Iron/Steam"));
         Assert.Contains("Nicely done! On to the Next Clothe", game.Play("drop"));
         Assert.False(game.Shows("IroningBoard/Shirt/Shirt"));
+        // Ironed again during the wait, the done clothe is not scored twice.
+        game.Play("drag Iron IroningBoard/Shirt", "drop");
         Assert.Contains("sound: SuccessSound", game.Play("wait 1"));
+        Assert.Equal(7, game.Manager.TotalObjectsInSceneSix);
         Assert.False(game.Shows("IroningBoard/Shirt"));
         Assert.Equal(0, game["BarCursor"].transform.localPosition.x);
         game.Play(Game.Each("drag UnpressedClothes/{0} IroningBoard;drop;drag Iron IroningBoard/{0};wait 1;drop;wait 1", "Pants", "Dress", "Skirt", "Blouse", "Jeans", "Apron", "Napkin"));
@@ -84,8 +87,10 @@ public class LaterStageTests
     public void StageTenMatchesFifteenPairsAndUnlocksTheNextToy()
     {
         using var game = new Game("SceneTen", "HowManyUnlocked=2");
-        game.Play("tap Tiles/Tile1", "tap Tiles/Tile2");
+        // A third tile tapped while a mismatch is on show stays face down.
+        game.Play("tap Tiles/Tile1", "tap Tiles/Tile2", "tap Tiles/Tile16");
         Assert.False(game.Shows("TileBacks/Tile1") || game.Shows("TileBacks/Tile2"));
+        Assert.True(game.Shows("TileBacks/Tile16"));
         game.Play("wait 0.3");
         Assert.True(game.Shows("TileBacks/Tile1") && game.Shows("TileBacks/Tile2"));
         var commands = new List<string>();

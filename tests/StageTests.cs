@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Xunit;
 
 /// <summary>Stages one, three, four and five (J5–J8), and each stage's 4:3 layout.</summary>
@@ -136,9 +137,19 @@ public class StageTests
     [InlineData("SceneEleven", "p6", -295f, 299.4f)]
     public void FourToThreeScreensGetTheirLayout(string stage, string moved, float x, float y)
     {
-        using var game = new Game(stage, "", 4f / 3f);
-        Assert.Contains("Aspect ratio is 4:3", game.Output);
-        Assert.Equal(x, game[moved].transform.localPosition.x);
-        Assert.Equal(y, game[moved].transform.localPosition.y);
+        // Played with a locale that writes a comma for the decimal point: the layouts must not change.
+        CultureInfo locale = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            using var game = new Game(stage, "", 4f / 3f);
+            Assert.Contains("Aspect ratio is 4:3", game.Output);
+            Assert.Equal(x, game[moved].transform.localPosition.x);
+            Assert.Equal(y, game[moved].transform.localPosition.y);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = locale;
+        }
     }
 }
