@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Stages six to eleven (J9–J14).</summary>
+/// <summary>Stages six to eleven.</summary>
 public class LaterStageTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The menus, the back key, dragging, loading screens and dialogs (J1–J4).</summary>
+/// <summary>The menus, the back key, dragging, loading screens and dialogs.</summary>
 public class MenuTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using Xunit;
 
-/// <summary>Stages one, three, four and five (J5–J8), and each stage's 4:3 layout.</summary>
+/// <summary>Stages one, three, four and five, and each stage's 4:3 layout.</summary>
 public class StageTests
 {
     [Fact]
