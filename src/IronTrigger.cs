@@ -138,8 +138,7 @@ public class IronTrigger : MonoBehaviour
         this.transform.Find(this.name).gameObject.SetActive(true);
         this.transform.Find("Burn").gameObject.SetActive(false);
 
-        Vector3 testingvector = new Vector3(OriginalCursorFromValue.x, OriginalCursorFromValue.y, OriginalCursorFromValue.z);
-        BarCursor.transform.localPosition = testingvector;
+        BarCursor.transform.localPosition = OriginalCursorFromValue;
         CursorfromValue = OriginalCursorFromValue;
         CursortoValue = OriginalCursorToValue;
         BarCursor.GetComponent<TweenPosition>().ResetToBeginning();
@@ -169,8 +168,7 @@ public class IronTrigger : MonoBehaviour
         Singleton<GameManager>.Instance.IsIroning = false;
         // Lowered once for each finished clothe.
         Singleton<GameManager>.Instance.TotalObjectsInSceneSix--;
-        Vector3 testingvector = new Vector3(OriginalCursorFromValue.x, OriginalCursorFromValue.y, OriginalCursorFromValue.z);
-        BarCursor.transform.localPosition = testingvector;
+        BarCursor.transform.localPosition = OriginalCursorFromValue;
         CursorfromValue = OriginalCursorFromValue;
         CursortoValue = OriginalCursorToValue;
         BarCursor.GetComponent<TweenPosition>().ResetToBeginning();

@@ -22,10 +22,9 @@ public class SceneFiveDroppable : MonoBehaviour
 			{
 				Singleton<SoundManager>.Instance.PlayOneShots(Singleton<SoundManager>.Instance.Placingsound);
 				Singleton<GameManager>.Instance.TotalObjectsInSceneFive -= 1;
-				string nameWithoutA = name;
 				// Both the target and the dragged item are swapped for their sibling named with an
 				// "a" suffix, found under each one's own parent.
-				transform.parent.transform.Find(nameWithoutA + "a").gameObject.SetActive(true);
+				transform.parent.transform.Find(name + "a").gameObject.SetActive(true);
 				gameObject.SetActive(false);
 				other.transform.parent.transform.Find(ObjectWithWhomCollided + "a").gameObject.SetActive(true);
 				other.gameObject.SetActive(false);

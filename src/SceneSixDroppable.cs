@@ -10,10 +10,9 @@ public class SceneSixDroppable : MonoBehaviour {
     public void OnTriggerEnter2D(Collider2D other) {
         if (other.transform.parent.name == "UnpressedClothes"  && !Singleton<GameManager>.Instance.IsIroning) {
             Singleton<SoundManager>.Instance.PlayOneShots(Singleton<SoundManager>.Instance.Placingsound);
-            string name = other.name;
             // The board must hold a child with the same name as each dragged piece, because the
             // pressed version is looked up by that name.
-            var newClothe = transform.Find(name).gameObject;
+            var newClothe = transform.Find(other.name).gameObject;
             other.gameObject.SetActive(false);
             newClothe.SetActive(true);
             Singleton<GameManager>.Instance.IsIroning = true;
