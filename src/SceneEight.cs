@@ -28,13 +28,13 @@ public class SceneEight : BaseMenu
             // Only the 4:3, 3:2 and 16:9 cases move the basket. Every other ratio keeps the
             // position set in the scene.
             case "1.33":
-                Vector3 AssignableObject = new Vector3(-6.26f, -1.98f, 0);
-                BasketClothes.GetComponent<Transform>().localPosition = AssignableObject;
+                Vector3 basketPos = new Vector3(-6.26f, -1.98f, 0);
+                BasketClothes.GetComponent<Transform>().localPosition = basketPos;
                 Debug.Log("Aspect ratio is 4:3");
                 break;
             case "1.50":
-                Vector3 AssignableObject2 = new Vector3(-6.94f, -1.98f, 0);
-                BasketClothes.GetComponent<Transform>().localPosition = AssignableObject2;
+                Vector3 basketPos1 = new Vector3(-6.94f, -1.98f, 0);
+                BasketClothes.GetComponent<Transform>().localPosition = basketPos1;
                 Debug.Log("Aspect ratio is 3:2");
                 break;
             case "0.67":
@@ -44,8 +44,8 @@ public class SceneEight : BaseMenu
                 Debug.Log("Aspect ratio is 9:16");
                 break;
             case "1.78":
-                Vector3 AssignableObject3 = new Vector3(-7.35f, -1.98f, 0);
-                BasketClothes.GetComponent<Transform>().localPosition = AssignableObject3;
+                Vector3 basketPos2 = new Vector3(-7.35f, -1.98f, 0);
+                BasketClothes.GetComponent<Transform>().localPosition = basketPos2;
                 Debug.Log("Aspect ratio is 16:9");
                 break;
             default:

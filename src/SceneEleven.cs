@@ -29,24 +29,24 @@ public class SceneEleven : BaseMenu
             // Only 4:3 moves the beds, the shadows and the particle objects. Other ratios keep the
             // scene layout.
             case "1.33":
-                Vector3 AssignableObject = new Vector3(-225, 0, 0);
-                Vector3 AssignableObject2 = new Vector3(-264, -97, 0);
-                Vector3 AssignableObject3 = new Vector3(249, -2, 0);
-                Vector3 AssignableObject4 = new Vector3(243, -102, 0);
-                Vector3 AssignableObject5 = new Vector3(-413, 79, 0);
-                Vector3 AssignableObject6 = new Vector3(-409, 206, 0);
-                Vector3 AssignableObject7 = new Vector3(59, -4, 0);
-                Vector3 AssignableObject8 = new Vector3(238, 5, 0); 
-                Vector3 AssignableObject9 = new Vector3(-295f, 299.4f, 0); 
-                Bed1.GetComponent<Transform>().localPosition = AssignableObject;
-                Shadow1.GetComponent<Transform>().localPosition = AssignableObject2;
-                Bed2.GetComponent<Transform>().localPosition = AssignableObject3;
-                Shadow2.GetComponent<Transform>().localPosition = AssignableObject4;
-                p1.GetComponent<Transform>().localPosition = AssignableObject5;
-                p3.GetComponent<Transform>().localPosition = AssignableObject6;
-                p4.GetComponent<Transform>().localPosition = AssignableObject7;
-                p5.GetComponent<Transform>().localPosition = AssignableObject8;
-                p6.GetComponent<Transform>().localPosition = AssignableObject9;
+                Vector3 bed1Pos = new Vector3(-225, 0, 0);
+                Vector3 shadow1Pos = new Vector3(-264, -97, 0);
+                Vector3 bed2Pos = new Vector3(249, -2, 0);
+                Vector3 shadow2Pos = new Vector3(243, -102, 0);
+                Vector3 p1Pos = new Vector3(-413, 79, 0);
+                Vector3 p3Pos = new Vector3(-409, 206, 0);
+                Vector3 p4Pos = new Vector3(59, -4, 0);
+                Vector3 p5Pos = new Vector3(238, 5, 0); 
+                Vector3 p6Pos = new Vector3(-295f, 299.4f, 0); 
+                Bed1.GetComponent<Transform>().localPosition = bed1Pos;
+                Shadow1.GetComponent<Transform>().localPosition = shadow1Pos;
+                Bed2.GetComponent<Transform>().localPosition = bed2Pos;
+                Shadow2.GetComponent<Transform>().localPosition = shadow2Pos;
+                p1.GetComponent<Transform>().localPosition = p1Pos;
+                p3.GetComponent<Transform>().localPosition = p3Pos;
+                p4.GetComponent<Transform>().localPosition = p4Pos;
+                p5.GetComponent<Transform>().localPosition = p5Pos;
+                p6.GetComponent<Transform>().localPosition = p6Pos;
                 Debug.Log("Aspect ratio is 4:3");
                 break;
             case "1.50":

@@ -25,10 +25,10 @@ public class SceneFive : BaseMenu
 		// The aspect ratio is matched as text. For example, 4:3 gives 1.333, formatted "1.33", and
 		// 16:9 gives 1.777, formatted "1.78". "F2" always yields at least four characters, so
 		// Substring(0, 4) cannot run short.
-		float width = cam.aspect;
-		string widthString = width.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
-		string rationWanted = widthString.Substring(0, 4);
-		switch (rationWanted)
+		float ratio = cam.aspect;
+		string formatted = ratio.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
+		string ratioWanted = formatted.Substring(0, 4);
+		switch (ratioWanted)
 		{
 			// Only 4:3 repositions the arrows. Every other ratio keeps the layout set in the
 			// scene.

@@ -35,10 +35,10 @@ public class SceneFour : BaseMenu
 
 	void Start()
 	{
-		float width = cam.aspect;
-		string widthString = width.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
-		string rationWanted = widthString.Substring(0, 4);
-		switch (rationWanted)
+		float ratio = cam.aspect;
+		string formatted = ratio.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
+		string ratioWanted = formatted.Substring(0, 4);
+		switch (ratioWanted)
 		{
 			// Each ratio moves the drops and also copies the position into the tween's start, so
 			// the drop animation begins where the drop was placed.

@@ -27,10 +27,10 @@ public class SceneNine : BaseMenu
 	
 	void Start()
 	{
-		float width = cam.aspect;
-		string widthString = width.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
-		string rationWanted = widthString.Substring(0, 4);
-		switch (rationWanted)
+		float ratio = cam.aspect;
+		string formatted = ratio.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
+		string ratioWanted = formatted.Substring(0, 4);
+		switch (ratioWanted)
 		{
 			// Only 4:3 moves the beds and their shadows. Each shadow is placed together with its
 			// bed.

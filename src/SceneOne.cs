@@ -29,9 +29,9 @@ public class SceneOne : BaseMenu
 	
 	void Start()
 	{
-		float width = cam.aspect;
-		string widthString = width.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
-		AspectRatio = widthString.Substring(0, 4);
+		float ratio = cam.aspect;
+		string formatted = ratio.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
+		AspectRatio = formatted.Substring(0, 4);
 		switch (AspectRatio)
 		{
 		case "1.33":

@@ -8,10 +8,10 @@ public class SceneSix : BaseMenu {
 
     void Start() {
         //Ipad Version
-        float val = cam.aspect;
+        float ratio = cam.aspect;
         // Invariant culture keeps a dot as the separator on every device locale, e.g. an aspect of
         // 1.7778 becomes "1.78".
-        string aspectratio = val.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
+        string aspectratio = ratio.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
 
         // Only the landscape 4:3, 3:2 and 16:9 cases move the basket. Other ratios keep the layout
         // from the scene.

@@ -33,9 +33,9 @@ public class SceneTen : BaseMenu {
             unlockedDialog.SetActive(true);
 
             //For New Unlocked Item
-            int itemNDex = PlayerPrefs.GetInt("HowManyUnlocked");
-            ++itemNDex;
-            PlayerPrefs.SetInt("HowManyUnlocked", itemNDex);
+            int itemIndex = PlayerPrefs.GetInt("HowManyUnlocked");
+            ++itemIndex;
+            PlayerPrefs.SetInt("HowManyUnlocked", itemIndex);
             PlayerPrefs.Save();
 
             //Pop last

@@ -43,8 +43,8 @@ public class SceneThree : BaseMenu {
 
     void Start() {
         //Ipad Version
-        float val = cam.aspect;
-        string aspectratio = val.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
+        float ratio = cam.aspect;
+        string aspectratio = ratio.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
         //Aspect Ratio Wise
         switch (aspectratio.Substring(0,4)) {
             case "1.33":
